@@ -1,0 +1,158 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Skeleton_Archer_AI : MonoBehaviour {
+
+	private GameObject TargetHome;
+	
+	public double AttackDistance = 2.0;
+	public double ChaseDistance = 10.0;
+	
+	private NavMeshAgent nav;
+	
+	private bool isDead = false;
+	public int damageToPlayer = 20;
+	
+	public bool lostSight = false;
+	public float viewAngle = -0.5f;
+	
+	//Projectile Physics	
+	public Rigidbody projectileArrow;
+    public double projectileArrowSpeed = 30;
+    public Transform projectileStoneArrowSpawnPoint;
+	
+	public float attackTimer;
+	public float coolDownTime = 5;
+	
+	public GameObject player;
+	
+	public bool animationStopped = false;
+
+	public void  Start () 
+	{
+		
+		player = GameObject.FindWithTag("Player");
+		nav = (NavMeshAgent)transform.GetComponent(typeof(NavMeshAgent));
+		
+		TargetHome = new GameObject();
+		TargetHome.transform.position = transform.position;
+	}
+
+	public void SetDeath() 
+	{
+		
+		isDead = true;
+	}
+	
+	// Update is called once per frame
+	public void  Update ()
+	{	
+		var TargetView = true;
+	
+		if(!isDead){
+			
+			if (attackTimer > 0)
+			{
+				attackTimer -= Time.deltaTime;
+			}else
+			{
+				attackTimer = 0;		
+			}		
+				
+			if(lostSight == TargetView)
+				transform.LookAt(player.transform.position);	
+			
+			var TargetDistance = Vector3.Distance (player.transform.position, transform.position);
+			var HomeDistance = Vector3.Distance (TargetHome.transform.position, transform.position);
+			
+			//If target gets out of AI ChaseDistance, stay home.
+			if(TargetDistance > ChaseDistance){ 
+				nav.SetDestination(TargetHome.transform.position);
+			}else
+			{
+				nav.SetDestination(player.transform.position);
+			}
+			
+			
+			//If target gets in attack range, stop and play attack animation (Or even sight?)
+			if(TargetDistance <= AttackDistance)
+			{
+				nav.Stop();
+				
+				if(!animationStopped)
+				{	
+					gameObject.SendMessage("Animation_Stop",SendMessageOptions.DontRequireReceiver);
+					animationStopped = true;
+				}
+				
+				
+				
+				if (attackTimer == 0) { 
+					
+					if(TargetDistance < 4 ){
+					gameObject.SendMessage("Animation_Attack_Melee",SendMessageOptions.DontRequireReceiver);
+					MeleeAttack();}
+					
+					else{
+					
+						gameObject.SendMessage("Animation_Attack",SendMessageOptions.DontRequireReceiver);
+					}
+					attackTimer = coolDownTime;
+				}				
+				
+			}else if(TargetDistance >= ChaseDistance)
+			{
+				nav.Resume();
+				animationStopped = false;
+				gameObject.SendMessage("Animation_Run",SendMessageOptions.DontRequireReceiver);
+			}
+		 	 else if(TargetDistance <= ChaseDistance)
+			{
+				nav.Stop();
+				nav.Resume();
+				if(HomeDistance < 1.5){
+					nav.Stop();
+					gameObject.SendMessage("Animation_Idle",SendMessageOptions.DontRequireReceiver);
+				}
+			}		
+			
+		}							
+	}
+	
+	
+	 public void  MeleeAttack ()
+    {
+  		
+		var heading = transform.position - player.transform.position;
+		
+    	var dot = Vector3.Dot(heading.normalized, transform.forward);
+		
+		if (dot < viewAngle) {
+			
+			lostSight = false;
+			
+   			player.SendMessage("UpdateHealth",damageToPlayer,SendMessageOptions.DontRequireReceiver);
+        }else{
+			lostSight = true;	
+		}
+		
+    }
+	
+	 public void  ShootArrow()
+    {
+		var heading = transform.position - player.transform.position;
+    	var dot = Vector3.Dot(heading.normalized, transform.forward);
+		if (dot < viewAngle) {
+			
+			lostSight = false;
+			
+        }else{
+			lostSight = true;	
+		}
+		Rigidbody stonearrow;
+		stonearrow = (Rigidbody)Instantiate(projectileArrow, projectileStoneArrowSpawnPoint.transform.position, transform.rotation);
+
+        stonearrow.velocity = transform.TransformDirection(Vector3.forward*(float)projectileArrowSpeed);
+		
+    }			
+}
