@@ -10,6 +10,39 @@ using Xunit;
 // Runs host commands as the example does and gives back what they printed.
 public static class Scene
 {
+    // The objects that Player_Inventory's Start finds, in a forest level.
+    public const string Hud = @"
+level OrkForest
+object ButtonO tag=ButtonO
+add ButtonO ButtonO
+add ButtonO GUITexture pixelInset=0,0,100,100
+object steps
+add steps AudioSource
+object player tag=Player
+add player Animation
+add player Ork_Teen_Animation_Mobile AudioFootStep=@steps
+object clubWood tag=ClubWood
+object clubSkull tag=ClubSkull
+object clubBone tag=ClubBone
+object blowGun tag=BlowGun
+object flintRock tag=FlintRock
+object waterFlask tag=WaterFlask
+add clubWood Renderer
+add clubSkull Renderer
+add clubBone Renderer
+add blowGun Renderer
+add flintRock Renderer
+add waterFlask Renderer
+object sounds
+add sounds AudioSource
+object MiniMapCamera
+add MiniMapCamera Camera enabled=false
+object inv tag=INVENTORY
+add inv Player_Inventory CurrentLevel=OrkForest AudioFlask=@sounds AudioMushroom=@sounds AudioTrap=@sounds btnHands=texture:Hands btnClubWood=texture:ClubWood btnClubBone=texture:ClubBone btnClubBoneLocked=texture:ClubBoneLocked btnClub=texture:Club btnClubLocked=texture:ClubLocked btnFlintRock=texture:FlintRock btnWaterFlask=texture:WaterFlask btnTraps=texture:Traps btnMap=texture:Map btnMainMenu=texture:Menu btnDiamonsLeft=texture:Diamonds btnMushroms=texture:Mushrooms
+object loader tag=LOADLEVELSYNC
+add loader LoadLevelWithProgressBar
+";
+
     public static string Run(string commands)
     {
         StringWriter output = new StringWriter();

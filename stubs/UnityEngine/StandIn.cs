@@ -127,10 +127,11 @@ namespace UnityEngine
             foreach (Component c in objects.Where(o => o.Live).SelectMany(o => o.components).ToArray())
                 c.Step();
 
-            drawing = new List<Drawn>();
-            foreach (MonoBehaviour mb in Scripts())
-                if (mb.started && Runs(mb))
-                    Call(mb, "OnGUI");
+            // As in Unity, a click is its own GUI event, before the repaint that is recorded.
+            if (click != null)
+                GuiPass();
+            click = null;
+            GuiPass();
             Drawn = drawing;
             gizmos = new List<Gizmo>();
             foreach (MonoBehaviour mb in Scripts())
@@ -152,6 +153,14 @@ namespace UnityEngine
                 levelToLoad = null;
                 Output.WriteLine("level loaded " + Application.loadedLevelName);
             }
+        }
+
+        static void GuiPass()
+        {
+            drawing = new List<Drawn>();
+            foreach (MonoBehaviour mb in Scripts())
+                if (mb.started && Runs(mb))
+                    Call(mb, "OnGUI");
         }
 
         static MonoBehaviour[] Scripts()
