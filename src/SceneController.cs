@@ -36,10 +36,10 @@ public class SceneController : MonoBehaviour {
 		Camera2 = GameObject.Find("Camera2");
 		Camera3 = GameObject.Find("Camera3");
 		
-		timeCamera2 = Time.deltaTime+3;
-		timeCamera3 = Time.deltaTime+7;
-		timeDeath = Time.deltaTime+11;
-		timeScene = Time.deltaTime+16;
+		timeCamera2 = Time.time+3;
+		timeCamera3 = Time.time+7;
+		timeDeath = Time.time+11;
+		timeScene = Time.time+16;
 		
 	}
 	
