@@ -96,7 +96,7 @@ public class Player_Inventory : MonoBehaviour
     public void setNumberOfMagicStones(int ms)
     {
         if (NumberOfMagicStones <= (StonesToCollect+5) )
-            NumberOfMagicStones += ms;
+            NumberOfMagicStones = ms;
 
     }
 

@@ -37,7 +37,7 @@ public class CutsceneTests
         for (int i = 0; i < times; i++)
         {
             lines.Add(Line());
-            Scene.Run("click Continue\nframes 1");
+            Scene.Run("click Continue\nframes 2");
         }
         return lines;
     }
@@ -59,26 +59,27 @@ public class CutsceneTests
             Assert.Contains(i < 4 ? "idle" : i < 6 ? "salute" : "cheer", chief);
             if (i == 2 || i == 6)
                 Assert.Contains(i == 2 ? "Idle" : "Punch", olic);
-            output = Scene.Run("click Continue\nframes 1");
+            Scene.Run("click Continue\nframes " + (i < 9 ? 2 : 1));
             if (i < 9)
                 cameras.Add(CameraStates());
         }
+        output = Scene.Run("frames 1");
+        Assert.Null(Line());
+        Assert.False(Scene.Drew("Button", "Continue"));
 
         Assert.Equal(10, lines.Distinct().Count());
         Assert.Equal("Long live the Rough Goats Clan!! GRRRRRRR!!!!", lines[9]);
         Assert.Equal(new[] { "1000", "0010", "1000", "1000", "0100", "0101", "1100", "1100", "1100" }, cameras);
         Assert.Contains("level loaded OrkForest", output);
-        Assert.Null(Line());
-        Assert.False(Scene.Drew("Button", "Continue"));
     }
 
     [Fact]
     public void IntroDialogSkipAndMainMenu()
     {
         Scene.Run(Dialog("Intro", "IntroDialog", "Orc_Chief_Animation", "Ork_Teen_Animation_Intro"));
-        Assert.Contains("level loaded OrkForest", Scene.Run("click Skip\nframes 1"));
+        Assert.Contains("level loaded OrkForest", Scene.Run("click Skip\nframes 2"));
         Scene.Run(Dialog("Intro", "IntroDialog", "Orc_Chief_Animation", "Ork_Teen_Animation_Intro"));
-        Assert.Contains("level loaded MainMenu", Scene.Run("click \"Main Menu\"\nframes 1"));
+        Assert.Contains("level loaded MainMenu", Scene.Run("click \"Main Menu\"\nframes 2"));
     }
 
     [Fact]
@@ -89,11 +90,13 @@ public class CutsceneTests
         List<string> lines = PressContinue(9);
         Assert.Equal(9, lines.Distinct().Count());
         Assert.Equal("Long live the Rough Goats Clan!! GRRRRRRR!!!!", Line());
-        Assert.Contains("level loaded dungeon_level", Scene.Run("click Continue\nframes 1"));
+        Scene.Run("click Continue\nframes 1");
+        string output = Scene.Run("frames 1");
         Assert.Null(Line());
+        Assert.Contains("level loaded dungeon_level", output);
 
         Scene.Run(Dialog("DesertCity", "CityExitDialog", "Orc_Chief_Animation_DesertCity", "Ork_Teen_Animation_Intro"));
-        Assert.Contains("level loaded dungeon_level", Scene.Run("click Skip\nframes 1"));
+        Assert.Contains("level loaded dungeon_level", Scene.Run("click Skip\nframes 2"));
     }
 
     [Fact]
@@ -117,7 +120,7 @@ public class CutsceneTests
         List<string> lines = PressContinue(4);
         Assert.Equal(new[] { 5 }, Count("Fire"));
         Assert.Equal("This story will continue...GRRRRRRR!!!", Line());
-        Assert.Contains("level loaded MainMenu", Scene.Run("click Continue\nframes 1"));
+        Assert.Contains("level loaded MainMenu", Scene.Run("click Continue\nframes 2"));
     }
 
     [Fact]
@@ -163,7 +166,7 @@ public class CutsceneTests
         Assert.Contains("idle_01", StandIn.Playing(copies[1].GetComponent<Animation>()));
         Assert.DoesNotContain("Exception", output);
 
-        Scene.Run("click Continue\nframes 1");
+        Scene.Run("click Continue\nframes 2");
         Assert.True(Scene.Drew("Label", "Loading ..."));
         Assert.Equal("GameOver", Application.loadedLevelName);
     }

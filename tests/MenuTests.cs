@@ -15,7 +15,7 @@ public class MenuTests
 
     static string Press(string script, string button)
     {
-        return Scene.Run(Menu(script) + "click " + button + "\nframes 1");
+        return Scene.Run(Menu(script) + "click " + button + "\nframes 2");
     }
 
     [Fact]
@@ -76,7 +76,7 @@ public class MenuTests
         Scene.Run("level GameOver\nobject over\nadd over GameOver Credits=texture:End\n" + Loader + "frames 1");
         Assert.True(Scene.Drew("DrawTexture", "End"));
         Assert.True(Scene.Drew("Label", "This story will continue . . ."));
-        Assert.Contains("level loaded MainMenu", Scene.Run("click Exit\nframes 1"));
+        Assert.Contains("level loaded MainMenu", Scene.Run("click Exit\nframes 2"));
     }
 
     [Fact]
@@ -85,12 +85,12 @@ public class MenuTests
         Scene.Run(Scene.Hud + "frames 1\nsend loader LoadLevel OrkForest2");
         Assert.Contains("level loaded OrkForest2", Scene.Run("frames 1"));
 
-        Scene.Run(Scene.Hud + "frames 1\nsend inv setShowPauseMenu 1\nframes 1\nclick Resume\nframes 1");
+        Scene.Run(Scene.Hud + "frames 1\nsend inv setShowPauseMenu 1\nframes 1\nclick Resume\nframes 2");
         Assert.False(Scene.Script<Player_Inventory>("inv").showPauseMenu);
         Assert.False(Scene.Drew("Button", "Resume"));
 
         Scene.Run("send inv setShowPauseMenu 1\nframes 1\nclick Exit");
-        string output = Scene.Run("frames 1");
+        string output = Scene.Run("frames 2");
         Assert.True(Scene.Drew("Label", "Loading ..."));
         Assert.Contains("level loaded MainMenu", output);
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -68,4 +69,22 @@ add loader LoadLevelWithProgressBar
             File.Copy(copyOf, path);
         return path;
     }
+}
+
+// Takes the messages meant for the player's and the enemies' own scripts, which are not in src/.
+public class Recorder : MonoBehaviour
+{
+    public List<string> got = new List<string>();
+
+    public static Recorder On(string name)
+    {
+        return (Recorder)GameObject.Find(name).AddComponent(typeof(Recorder));
+    }
+
+    void UpdateHealth(int amount) { got.Add("UpdateHealth " + amount); }
+    void updateHealth(int amount) { got.Add("updateHealth " + amount); }
+    void MeleeAttack(int weapon) { got.Add("MeleeAttack " + weapon); }
+    void StoneThrow() { got.Add("StoneThrow"); }
+    void PlaceTrap() { got.Add("PlaceTrap"); }
+    void Attack() { got.Add("Attack"); }
 }

@@ -29,13 +29,8 @@ namespace UnityEngine
     {
         public static string loadedLevelName { get; internal set; } = "";
 
-        public static void LoadLevel(string name) { LoadLevelAsync(name); }
-
-        public static AsyncOperation LoadLevelAsync(string name)
-        {
-            StandIn.levelToLoad = name;
-            return StandIn.loading = new AsyncOperation();
-        }
+        public static void LoadLevel(string name) { StandIn.LoadLevel(name, 0); }
+        public static AsyncOperation LoadLevelAsync(string name) { return StandIn.LoadLevel(name, 1); }
 
         public static void OpenURL(string url) { StandIn.Output.WriteLine("OpenURL " + url); }
     }

@@ -35,8 +35,9 @@ namespace UnityEngine
         internal static double time;
         internal static float deltaTime;
         internal static Touch[] touches = new Touch[0];
-        internal static string levelToLoad;
-        internal static AsyncOperation loading;
+        static string levelToLoad;
+        static int loadAt;
+        static AsyncOperation loading;
         internal static List<Gizmo> gizmos = new List<Gizmo>();
 
         class Routine { public MonoBehaviour owner; public IEnumerator body; public int frame; public double wakeAt; }
@@ -127,11 +128,10 @@ namespace UnityEngine
             foreach (Component c in objects.Where(o => o.Live).SelectMany(o => o.components).ToArray())
                 c.Step();
 
-            // As in Unity, a click is its own GUI event, before the repaint that is recorded.
-            if (click != null)
-                GuiPass();
-            click = null;
-            GuiPass();
+            drawing = new List<Drawn>();
+            foreach (MonoBehaviour mb in Scripts())
+                if (mb.started && Runs(mb))
+                    Call(mb, "OnGUI");
             Drawn = drawing;
             gizmos = new List<Gizmo>();
             foreach (MonoBehaviour mb in Scripts())
@@ -145,7 +145,7 @@ namespace UnityEngine
                     destroys.Remove(d);
                     Remove(d.target);
                 }
-            if (levelToLoad != null)
+            if (levelToLoad != null && frame >= loadAt)
             {
                 Clear();
                 Application.loadedLevelName = levelToLoad;
@@ -153,14 +153,6 @@ namespace UnityEngine
                 levelToLoad = null;
                 Output.WriteLine("level loaded " + Application.loadedLevelName);
             }
-        }
-
-        static void GuiPass()
-        {
-            drawing = new List<Drawn>();
-            foreach (MonoBehaviour mb in Scripts())
-                if (mb.started && Runs(mb))
-                    Call(mb, "OnGUI");
         }
 
         static MonoBehaviour[] Scripts()
@@ -180,6 +172,15 @@ namespace UnityEngine
             else if (target is Component c)
                 c.go.components.Remove(c);
             target.destroyed = true;
+        }
+
+        // A level loads at the end of this frame; an async load, at the end of the next one, so that
+        // its progress shows for a frame.
+        internal static AsyncOperation LoadLevel(string name, int frames)
+        {
+            loadAt = levelToLoad == null ? frame + frames : Math.Min(loadAt, frame + frames);
+            levelToLoad = name;
+            return loading = new AsyncOperation();
         }
 
         internal static void Awaken(MonoBehaviour mb)
