@@ -161,7 +161,7 @@ namespace UnityEngine
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
 
-        public Vector3 localPosition { get { return position; } set { position = value; } }
+        public Vector3 localPosition { get { return position; } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
 
         public void LookAt(Vector3 worldPosition)

@@ -168,6 +168,8 @@ namespace UnityEngine
             {
                 objects.Remove(o);
                 o.components.ForEach(c => c.destroyed = true);
+                routines.RemoveAll(r => r.owner.go == o);
+                invokes.RemoveAll(r => r.owner.go == o);
             }
             else if (target is Component c)
                 c.go.components.Remove(c);
