@@ -4,17 +4,12 @@ using Xunit;
 
 public class CreatureTests
 {
-    static string[] Playing(string name)
-    {
-        return StandIn.Playing(Scene.Script<Animation>(name));
-    }
-
     // A clip sent every frame ends at its length and starts again in the next frame.
     static void PlaysEveryFrame(string clip)
     {
-        if (!Playing("enemy").Contains(clip))
+        if (!Scene.Playing("enemy").Contains(clip))
             Scene.Run("frames 1");
-        Assert.Contains(clip, Playing("enemy"));
+        Assert.Contains(clip, Scene.Playing("enemy"));
     }
 
     static Vector3 At(string name)
@@ -77,9 +72,9 @@ public class CreatureTests
 
         Scene.Run("send enemy SetDeath\nmove player 0,0,0.5\nsend enemy Animation_Stop\nframes 200");
         Assert.Equal(3, player.got.Count);
-        Assert.Empty(Playing("enemy"));
+        Assert.Empty(Scene.Playing("enemy"));
         Scene.Run("send enemy Animation_Death\nframes 1");
-        Assert.Equal(new[] { deathClip }, Playing("enemy"));
+        Assert.Equal(new[] { deathClip }, Scene.Playing("enemy"));
         Scene.Run("frames 30");
         Assert.Null(GameObject.Find("enemy"));
         Assert.Equal(explodes ? 1 : 0, GameObject.FindGameObjectsWithTag("Boom").Length);
@@ -88,11 +83,6 @@ public class CreatureTests
 
 public class CreaturePartTests
 {
-    static string[] Playing(string name)
-    {
-        return StandIn.Playing(Scene.Script<Animation>(name));
-    }
-
     static string Shooter(string ai, string animation, string projectile, string more)
     {
         return "level DesertCity\nobject player tag=Player at=0,0,6\nobject shot tag=Shot inactive\nadd shot Rigidbody\nobject hand at=0,1,0.5\n" +
@@ -107,7 +97,7 @@ public class CreaturePartTests
     {
         Scene.Run(Shooter(ai, animation, projectile, more));
         Recorder player = Recorder.On("player");
-        Assert.Contains(throwClip, Playing("enemy"));
+        Assert.Contains(throwClip, Scene.Playing("enemy"));
         Assert.Null(GameObject.FindWithTag("Shot"));
         Scene.Run("frames 31");
         Transform shot = GameObject.FindWithTag("Shot").transform;
@@ -127,7 +117,7 @@ public class CreaturePartTests
     {
         Scene.Run("level DesertCrossing\nobject snake\nadd snake Animation\nadd snake Snake_Bite_Animation\nframes 1\nsend snake Animation_Attack\nframes 1");
         Recorder snake = Recorder.On("snake");
-        Assert.Equal(new[] { "Take 001" }, Playing("snake"));
+        Assert.Equal(new[] { "Take 001" }, Scene.Playing("snake"));
         Scene.Run("frames 88");
         Assert.Empty(snake.got);
         Scene.Run("frames 2");
@@ -141,7 +131,7 @@ public class CreaturePartTests
         Scene.Run("level DesertCrossing\nobject snake\nadd snake Animation\nadd snake Snake_Move_Animation\nframes 1");
         Scene.Script<Animation>("snake").Play("Take 001");
         Scene.Run("frames 900");
-        Assert.Equal(new[] { "Take 001" }, Playing("snake"));
+        Assert.Equal(new[] { "Take 001" }, Scene.Playing("snake"));
         Assert.Single(Scene.Script<Snake_Move_Animation>("snake").GetAnimationsList());
     }
 
@@ -230,10 +220,10 @@ public class CreaturePartTests
         Scene.Run("move player 0,0,0\nframes 1");
         Drawn talk = StandIn.Drawn.Single(d => d.Text == "Talk to Goblin");
         Assert.Equal(new Rect(512, 384 + 2 * 665.1f / 12, 140, 50).ToString(), talk.Rect.ToString());
-        Assert.Contains("uppercut", Playing("villager"));
+        Assert.Contains("uppercut", Scene.Playing("villager"));
 
         Scene.Run("click \"Talk to Goblin\"\nframes 2");
-        Assert.Equal(new[] { "talk" }, Playing("villager"));
+        Assert.Equal(new[] { "talk" }, Scene.Playing("villager"));
         Assert.StartsWith("Hello stranger.", DialogLine());
         Scene.Run("click \"I Accept\"\nframes 2");
         Assert.Equal("Sorry! You only have 3 mushrooms. Comeback when you have at least 5 mushrooms.", DialogLine());
@@ -253,7 +243,7 @@ public class CreaturePartTests
     {
         Scene.Run(Villager("Orc_Female_AI", "Orc_Female_Animation", "9") + "click \"Talk to Matilda\"\nframes 2");
         Assert.StartsWith("Hello Olic, I can give 1 health drink", DialogLine());
-        Assert.Equal(new[] { "talking" }, Playing("villager"));
+        Assert.Equal(new[] { "talking" }, Scene.Playing("villager"));
         Scene.Run("click \"Give me some\"\nframes 2");
         Assert.StartsWith("Sorry Olic! You only have 9 mushrooms.", DialogLine());
         Scene.Run("click \"I will be right back\"\nframes 2");
@@ -265,7 +255,7 @@ public class CreaturePartTests
         Player_Inventory inventory = Scene.Script<Player_Inventory>("inv");
         Assert.Equal((4, 13), (inventory.NumberOfWaterFlasks, inventory.NumberOfMushroms));
         Assert.True(Scene.Script<AudioSource>("villager").isPlaying);
-        Assert.Equal(new[] { "happy" }, Playing("villager"));
+        Assert.Equal(new[] { "happy" }, Scene.Playing("villager"));
     }
 
     [Fact]
@@ -273,7 +263,7 @@ public class CreaturePartTests
     {
         Scene.Run("level OrkForest\nobject player tag=Player at=0,0,8\nobject cam tag=MainCamera at=0,0,-10\nadd cam Camera\n" +
                   "object chief at=0,0,2\nadd chief Animation\nadd chief Orc_Chief_Animation_OrkForest\nframes 40");
-        Assert.Equal(new[] { "muscle" }, Playing("chief"));
+        Assert.Equal(new[] { "muscle" }, Scene.Playing("chief"));
         Assert.Empty(StandIn.Drawn);
         Scene.Run("move player 0,0,0\nframes 1");
         Assert.Equal("(401.15, 439.43, 320, 40)", StandIn.Drawn.Single(d => d.Text == "Hurry up! get me the 10 Diamonds!").Rect.ToString());

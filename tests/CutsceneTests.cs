@@ -26,11 +26,6 @@ public class CutsceneTests
         return string.Concat(Cameras.Select(c => Scene.Script<Camera>(c).enabled ? "1" : "0"));
     }
 
-    static string[] Playing(string name)
-    {
-        return StandIn.Playing(Scene.Script<Animation>(name));
-    }
-
     static List<string> PressContinue(int times)
     {
         List<string> lines = new List<string>();
@@ -48,14 +43,14 @@ public class CutsceneTests
         Scene.Run(Dialog("Intro", "IntroDialog", "Orc_Chief_Animation", "Ork_Teen_Animation_Intro"));
         Assert.StartsWith("Olic! the spirits", Line());
         Assert.True(Scene.Drew("Button", "Continue"));
-        Assert.Contains("idle", Playing("chief"));
+        Assert.Contains("idle", Scene.Playing("chief"));
 
         List<string> lines = new List<string>(), cameras = new List<string>();
         string output = "";
         for (int i = 0; i < 10; i++)
         {
             lines.Add(Line());
-            string[] chief = Playing("chief"), olic = Playing("olic");
+            string[] chief = Scene.Playing("chief"), olic = Scene.Playing("olic");
             Assert.Contains(i < 4 ? "idle" : i < 6 ? "salute" : "cheer", chief);
             if (i == 2 || i == 6)
                 Assert.Contains(i == 2 ? "Idle" : "Punch", olic);
@@ -86,7 +81,7 @@ public class CutsceneTests
     public void CityExitDialogRunsTenLinesThenLoadsTheDungeon()
     {
         Scene.Run(Dialog("DesertCity", "CityExitDialog", "Orc_Chief_Animation_DesertCity", "Ork_Teen_Animation_Intro"));
-        Assert.Contains("pray", Playing("chief"));
+        Assert.Contains("pray", Scene.Playing("chief"));
         List<string> lines = PressContinue(9);
         Assert.Equal(9, lines.Distinct().Count());
         Assert.Equal("Long live the Rough Goats Clan!! GRRRRRRR!!!!", Line());
@@ -133,18 +128,18 @@ public class CutsceneTests
                   "object thiefCutScene tag=CutScene inactive\nadd thiefCutScene Animation\nadd thiefCutScene Thief_Animation_Ambush\n" +
                   "object controller\nadd controller SceneController pos1=@pos1 pos2=@pos2 pos3=@pos3 thiefCutScene=@thiefCutScene\n" +
                   "object dialog\nadd dialog Ambush_Scene_Dialog\nobject loader tag=LOADLEVELSYNC\nadd loader LoadLevelWithProgressBar\nframes 1");
-        Assert.Equal(new[] { "draw" }, Playing("Thief2"));
-        Assert.Empty(Playing("Thief3"));
+        Assert.Equal(new[] { "draw" }, Scene.Playing("Thief2"));
+        Assert.Empty(Scene.Playing("Thief3"));
         Assert.StartsWith("While Olic was on his way", Line());
 
         Scene.Run("frames 45");
-        Assert.Equal(new[] { "Idle" }, Playing("olic"));
+        Assert.Equal(new[] { "Idle" }, Scene.Playing("olic"));
         Assert.Null(GameObject.Find("Camera2"));
 
         Scene.Run("frames 55");
-        Assert.Equal(new[] { "Die" }, Playing("olic"));
+        Assert.Equal(new[] { "Die" }, Scene.Playing("olic"));
         Assert.NotNull(GameObject.Find("Camera2"));
-        Assert.Contains("crouch", Playing("Thief3"));
+        Assert.Contains("crouch", Scene.Playing("Thief3"));
         Assert.True(GameObject.Find("Thief3").transform.position.z > 10);
 
         Scene.Run("frames 120");
@@ -156,13 +151,13 @@ public class CutsceneTests
         Assert.Equal(new[] { 1f, 2f, 3f }, copies.Select(c => c.transform.position.x));
         Assert.Contains("slashing_motions", StandIn.Playing(copies[0].GetComponent<Animation>()));
         Assert.Contains("quick_stab", StandIn.Playing(copies[2].GetComponent<Animation>()));
-        Assert.Contains("Punch", Playing("olic"));
+        Assert.Contains("Punch", Scene.Playing("olic"));
         Assert.True(Scene.Script<AudioSource>("olic").isPlaying);
 
         string output = Scene.Run("frames 130");
-        Assert.Equal(new[] { "Die" }, Playing("olic"));
+        Assert.Equal(new[] { "Die" }, Scene.Playing("olic"));
         Scene.Run("frames 40");
-        Assert.Empty(Playing("olic"));
+        Assert.Empty(Scene.Playing("olic"));
         Assert.Contains("idle_01", StandIn.Playing(copies[1].GetComponent<Animation>()));
         Assert.DoesNotContain("Exception", output);
 
@@ -175,29 +170,29 @@ public class CutsceneTests
     public void OlicsCutsceneAnimations()
     {
         Scene.Run("level Intro\nobject olic\nadd olic Animation\nadd olic Ork_Teen_Animation\nframes 1\nsend olic Animation_Drink\nframes 1");
-        Assert.Equal(new[] { "Drink" }, Playing("olic"));
+        Assert.Equal(new[] { "Drink" }, Scene.Playing("olic"));
         Scene.Run("frames 30");
-        Assert.Empty(Playing("olic"));
+        Assert.Empty(Scene.Playing("olic"));
         Assert.Equal(new object[] { "Drink" }, Scene.Script<Ork_Teen_Animation>("olic").GetAnimationsList().Cast<object>());
 
         Scene.Run("level Intro\nobject olic\nadd olic Animation\nadd olic Ork_Teen_Animation_Intro\nframes 1\nsend olic Animation_Idle\nsend olic PlayAnimation_Punch\nframes 1");
-        Assert.Equal(new[] { "Punch" }, Playing("olic"));
+        Assert.Equal(new[] { "Punch" }, Scene.Playing("olic"));
         Assert.Equal(9, Scene.Script<Ork_Teen_Animation_Intro>("olic").GetAnimationsList().Count);
 
         Scene.Run("level Ambush\nobject olic\nadd olic Animation\nadd olic AudioSource\nadd olic Ork_Teen_Animation_Ambush\nframes 1\nsend olic Animation_Fight_Die_Squence\nframes 1");
         List<string> sequence = new List<string>();
         for (int i = 0; i < 4; i++, Scene.Run("frames 30"))
-            sequence.AddRange(Playing("olic"));
+            sequence.AddRange(Scene.Playing("olic"));
         Assert.Equal(new[] { "Punch", "Punch", "Kick2", "Die" }, sequence);
-        Assert.Empty(Playing("olic"));
+        Assert.Empty(Scene.Playing("olic"));
         Scene.Run("send olic Animation_Punch\nframes 1");
         Assert.True(Scene.Script<AudioSource>("olic").isPlaying);
 
         Scene.Run("level MainMenu\nobject olic\nadd olic Animation\nadd olic Ork_Teen_Animation_MainMenu\nframes 100");
-        Assert.Equal(new[] { "run2" }, Playing("olic"));
+        Assert.Equal(new[] { "run2" }, Scene.Playing("olic"));
 
         Scene.Run("level MainMenu\nobject olic\nadd olic Animation\nadd olic Ork_Teen_Animation_GameDownloader\nframes 100");
-        Assert.Equal(new[] { "Idle" }, Playing("olic"));
+        Assert.Equal(new[] { "Idle" }, Scene.Playing("olic"));
     }
 
     [Fact]
@@ -206,11 +201,11 @@ public class CutsceneTests
         foreach (string script in new[] { "Orc_Chief_Animation", "Orc_Chief_Animation_DesertCity" })
         {
             Scene.Run("level Intro\nobject chief\nadd chief Animation\nadd chief " + script + "\nframes 1\nsend chief Animation_Pray\nsend chief Animation_Salute\nframes 1");
-            Assert.Equal(new[] { "pray", "salute" }, Playing("chief").OrderBy(c => c));
+            Assert.Equal(new[] { "pray", "salute" }, Scene.Playing("chief").OrderBy(c => c));
             Scene.Run("send chief Animation_StopPray\nsend chief Animation_Idle\nsend chief Animation_Cheer\nsend chief Animation_Attack\nsend chief Animation_Death\nframes 1");
-            Assert.Equal(new[] { "attack01", "cheer", "dead", "idle", "salute" }, Playing("chief").OrderBy(c => c));
+            Assert.Equal(new[] { "attack01", "cheer", "dead", "idle", "salute" }, Scene.Playing("chief").OrderBy(c => c));
             Scene.Run("send chief Animation_Stop\nframes 1");
-            Assert.Empty(Playing("chief"));
+            Assert.Empty(Scene.Playing("chief"));
         }
     }
 
@@ -220,7 +215,7 @@ public class CutsceneTests
         Scene.Run("level Ambush\nobject thief\nadd thief Animation\nadd thief Thief_Animation_Ambush\nframes 1\nsend thief Animation_Fight_Sequence\nframes 1");
         List<string> sequence = new List<string>();
         for (int i = 0; i < 5; i++, Scene.Run("frames 30"))
-            sequence.AddRange(Playing("thief"));
+            sequence.AddRange(Scene.Playing("thief"));
         Assert.Equal(new[] { "draw", "crouch", "slashing_motions", "withdraw", "idle_02" }, sequence);
 
         string[] messages = { "Attack", "Attack2", "Run", "Walk", "Eat", "Idle", "Crouch" };
@@ -228,12 +223,12 @@ public class CutsceneTests
         for (int i = 0; i < messages.Length; i++)
         {
             Scene.Run("send thief Animation_Stop\nsend thief Animation_" + messages[i] + "\nframes 1");
-            Assert.Contains(clips[i], Playing("thief"));
+            Assert.Contains(clips[i], Scene.Playing("thief"));
         }
         Assert.Equal(35, Scene.Script<Thief_Animation_Ambush>("thief").GetAnimationsList().Count);
 
         Scene.Run("send thief Animation_Death\nframes 1");
-        Assert.Contains("Death01", Playing("thief"));
+        Assert.Contains("Death01", Scene.Playing("thief"));
         Scene.Run("frames 31");
         Assert.Null(GameObject.Find("thief"));
     }

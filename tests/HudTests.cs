@@ -6,11 +6,6 @@ public class HudTests
 {
     static Player_Inventory Inventory { get { return Scene.Script<Player_Inventory>("inv"); } }
 
-    static string[] Playing(string name)
-    {
-        return StandIn.Playing(Scene.Script<Animation>(name));
-    }
-
     static string Shown()
     {
         return string.Concat(new[] { "clubWood", "clubSkull", "clubBone", "blowGun", "flintRock", "waterFlask" }
@@ -60,7 +55,7 @@ public class HudTests
         Inventory.NumberOfTraps = 1;
         Press("WaterFlask");
         Assert.Equal("000001", Shown());
-        Assert.Contains("Drink", Playing("player"));
+        Assert.Contains("Drink", Scene.Playing("player"));
         Assert.True(Scene.Script<AudioSource>("sounds").isPlaying);
         Assert.True(Scene.Drew("Label", "1"));
         Press("WaterFlask");
@@ -69,7 +64,7 @@ public class HudTests
         Press("Traps");
         Press("Traps");
         Assert.Equal(0, Inventory.NumberOfTraps);
-        Assert.Contains("trap", Playing("player"));
+        Assert.Contains("trap", Scene.Playing("player"));
         Assert.Equal(new[] { "UpdateHealth -20", "UpdateHealth -20", "PlaceTrap" }, player.got);
     }
 
@@ -151,12 +146,12 @@ public class HudTests
         GUITexture button = Scene.Script<GUITexture>("ButtonO");
         Scene.Run("touch 520,100\nframes 1");
         Assert.Equal("Down", button.texture.name);
-        Assert.Contains("Punch", Playing("player"));
+        Assert.Contains("Punch", Scene.Playing("player"));
         Scene.Run("touch 520,100\nframes 1\ntouch 900,500\nframes 1");
         Assert.Equal("Up", button.texture.name);
         Assert.Equal(new[] { "MeleeAttack 1" }, player.got);
         Scene.Run("frames 40\nsend ButtonO setWeapon 2\ntouch 520,100\nframes 1");
-        Assert.Contains("Club", Playing("player"));
+        Assert.Contains("Club", Scene.Playing("player"));
         Scene.Run("frames 40\nsend ButtonO setWeapon 6\ntouch 520,100\nframes 40\ntouch 520,100\nframes 60\ntouch 520,100\nframes 1");
         Assert.Equal(new[] { "MeleeAttack 1", "MeleeAttack 2", "StoneThrow", "StoneThrow" }, player.got);
     }
@@ -165,9 +160,9 @@ public class HudTests
     public void ButtonUKicksOnATouchInside()
     {
         Scene.Run(Hud("OrkForest") + "object ButtonU at=0.8,0.1,0\nadd ButtonU GUITexture pixelInset=-50,-50,100,100\nadd ButtonU ButtonU onTapTexture1=texture:Up onTapTexture2=texture:Down\nframes 1\ntouch 10,10\nframes 1");
-        Assert.DoesNotContain("Kick2", Playing("player"));
+        Assert.DoesNotContain("Kick2", Scene.Playing("player"));
         Scene.Run("touch 819,77\nframes 1");
-        Assert.Contains("Kick2", Playing("player"));
+        Assert.Contains("Kick2", Scene.Playing("player"));
         Assert.Equal("Down", Scene.Script<GUITexture>("ButtonU").texture.name);
     }
 
@@ -175,18 +170,18 @@ public class HudTests
     public void OlicsMobileAnimations()
     {
         Scene.Run(Hud("OrkForest") + "send player Animation_Run\nframes 1");
-        Assert.Equal(new[] { "run2" }, Playing("player"));
+        Assert.Equal(new[] { "run2" }, Scene.Playing("player"));
         Assert.True(Scene.Script<AudioSource>("steps").isPlaying);
         Scene.Run("send player Animation_Idle\nframes 1");
-        Assert.Equal(new[] { "run2" }, Playing("player"));
+        Assert.Equal(new[] { "run2" }, Scene.Playing("player"));
         Scene.Run("send player Animation_Stop\nsend player Animation_Idle\nframes 1");
-        Assert.Equal(new[] { "Idle" }, Playing("player"));
+        Assert.Equal(new[] { "Idle" }, Scene.Playing("player"));
         Assert.Equal(12, Scene.Script<Ork_Teen_Animation_Mobile>("player").GetAnimationsList().Count);
 
         Scene.Run("send player Animation_Die\nsend player PlayAnimation_Punch\nsend player Animation_Jump\nsend player Animation_Run\nframes 1");
-        Assert.Equal(new[] { "Die" }, Playing("player"));
+        Assert.Equal(new[] { "Die" }, Scene.Playing("player"));
         Scene.Run("frames 30\nsend player Animation_Idle\nsend player PlayAnimation_Kick\nframes 1");
-        Assert.Empty(Playing("player"));
+        Assert.Empty(Scene.Playing("player"));
     }
 
     [Theory]

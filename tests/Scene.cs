@@ -56,6 +56,12 @@ add loader LoadLevelWithProgressBar
         return StandIn.Drawn.Any(d => d.Kind == kind && d.Text == text);
     }
 
+    // The clips that the object's Animation is playing.
+    public static string[] Playing(string name)
+    {
+        return StandIn.Playing(Script<Animation>(name));
+    }
+
     public static T Script<T>(string name) where T : Component
     {
         return GameObject.Find(name).GetComponent<T>();
