@@ -28,11 +28,11 @@ public class GoblinShaman_AI : MonoBehaviour
             {
                 Camera cam = Camera.main;
                 Vector2 offset = new Vector2(0f, 2f);
-                Vector3 guiPos = cam.WorldToScreenPoint(this.transform.localPosition + (Vector3)offset);
+                Vector3 guiPos = cam.WorldToScreenPoint(this.transform.position + (Vector3)offset);
                 float distance = Vector3.Distance(this.player.transform.position, this.transform.position);
                 if (!(distance >= 3))
                 {
-                    if ((GUI.Button(new Rect(((float)guiPos.x), ((float)guiPos.y), 140, 50), "Talk to Goblin")))
+                    if ((GUI.Button(new Rect(((float)guiPos.x), Screen.height - ((float)guiPos.y), 140, 50), "Talk to Goblin")))
                     {
                         this.gameObject.SendMessage("Animation_Stop", SendMessageOptions.DontRequireReceiver);
                         this.gameObject.SendMessage("Animation_Talk", SendMessageOptions.DontRequireReceiver);

@@ -67,7 +67,7 @@ public class Orc_Chief_Animation : MonoBehaviour {
 	}
 	
 	public virtual void Animation_GetHit() {
-		animation.Blend("dead");	
+		animation.Blend("gethit");	
 	}
 	public virtual void Animation_Stop() {
 		animation.Stop();

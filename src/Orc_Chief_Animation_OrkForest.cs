@@ -47,9 +47,9 @@ public class Orc_Chief_Animation_OrkForest : MonoBehaviour {
 			float distance = UnityEngine.Vector3.Distance(player.transform.position, transform.position);
 			UnityEngine.Camera playerCam = UnityEngine.Camera.main;
 			UnityEngine.Vector2 textPosition = new UnityEngine.Vector2 (-2,1);
-			UnityEngine.Vector3 sp = playerCam.WorldToScreenPoint(transform.localPosition + (UnityEngine.Vector3)textPosition);
+			UnityEngine.Vector3 sp = playerCam.WorldToScreenPoint(transform.position + (UnityEngine.Vector3)textPosition);
 			if (distance < 5) {
-				GUI.Box(new Rect(sp.x,sp.y,320,40), "Hurry up! get me the 10 Diamonds!" );	
+				GUI.Box(new Rect(sp.x,Screen.height - sp.y,320,40), "Hurry up! get me the 10 Diamonds!" );	
 			}
 		}
 	}
@@ -88,7 +88,7 @@ public class Orc_Chief_Animation_OrkForest : MonoBehaviour {
 	}
 	
 	public virtual void Animation_GetHit() {
-		animation.Blend("dead");	
+		animation.Blend("gethit");	
 	}
 	public virtual void Animation_Stop() {
 		animation.Stop();

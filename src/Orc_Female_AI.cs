@@ -27,10 +27,10 @@ public class Orc_Female_AI : MonoBehaviour {
 			if (player != null) {
 				UnityEngine.Camera playerCam = UnityEngine.Camera.main;
 				UnityEngine.Vector2 textPosition = new UnityEngine.Vector2 (0,2);
-				UnityEngine.Vector3 sp = playerCam.WorldToScreenPoint(transform.localPosition + (UnityEngine.Vector3)textPosition);
+				UnityEngine.Vector3 sp = playerCam.WorldToScreenPoint(transform.position + (UnityEngine.Vector3)textPosition);
 				float distance = UnityEngine.Vector3.Distance(player.transform.position, transform.position);
 				if (distance < 3f) {
-					if (GUI.Button(new Rect(sp.x,sp.y,140,50),"Talk to Matilda")) {
+					if (GUI.Button(new Rect(sp.x,Screen.height - sp.y,140,50),"Talk to Matilda")) {
 						gameObject.SendMessage("Animation_Stop", SendMessageOptions.DontRequireReceiver);	
 						gameObject.SendMessage("Animation_Talk", SendMessageOptions.DontRequireReceiver);	
 						isTaking = true;

@@ -93,6 +93,7 @@ public class Ork_Teen_Animation_Mobile : MonoBehaviour
 			if(!isDead)
 			animation.Blend("Drink");
 		yield return new WaitForSeconds(animation["Drink"].length);
+		if(!isDead)
 		animation.Stop();
     }
 		    public virtual void  Animation_PlaceTrap ()

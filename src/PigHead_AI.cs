@@ -77,12 +77,12 @@ public class PigHead_AI : MonoBehaviour {
 				}
 			}
 			//Else, if the player gets outs of nav agent attack distance, resume moving towards player		
-			else if(TargetDistance >= ChaseDistance)
+			else if(TargetDistance <= ChaseDistance)
 			{
 				nav.Resume();
 				gameObject.SendMessage("Animation_Run",SendMessageOptions.DontRequireReceiver);
 			}
-		 	 else if(TargetDistance <= ChaseDistance)
+		 	 else if(TargetDistance >= ChaseDistance)
 			{
 		
 

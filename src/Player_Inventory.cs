@@ -139,7 +139,10 @@ public class Player_Inventory : MonoBehaviour
     public void setShowPauseMenu (int val)
 	{
           if (val == 0)
+          {
               showPauseMenu = false;
+              Time.timeScale = 1;
+          }
           else 
               showPauseMenu = true;
 	}
@@ -280,7 +283,6 @@ public class Player_Inventory : MonoBehaviour
             else
             {
                 loadLevelSyncScript.ShowPauseMenu(false);
-                Time.timeScale = 1;
             }
 
               // Waterflask

@@ -72,12 +72,12 @@ public class Scorpion_AI : MonoBehaviour
 				attackTimer = coolDownTime;
 				}
 			//Else, if the player gets outs of nav agent attack distance, resume moving towards player		
-			}else if(TargetDistance >= ChaseDistance)
+			}else if(TargetDistance <= ChaseDistance)
 			{
 				nav.Resume();
 				gameObject.SendMessage("Animation_Run",SendMessageOptions.DontRequireReceiver);
 			}
-		 	 else if(TargetDistance <= ChaseDistance)
+		 	 else if(TargetDistance >= ChaseDistance)
 			{
 				nav.Stop();
 				nav.Resume();

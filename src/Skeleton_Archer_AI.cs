@@ -100,13 +100,13 @@ public class Skeleton_Archer_AI : MonoBehaviour {
 					attackTimer = coolDownTime;
 				}				
 				
-			}else if(TargetDistance >= ChaseDistance)
+			}else if(TargetDistance <= ChaseDistance)
 			{
 				nav.Resume();
 				animationStopped = false;
 				gameObject.SendMessage("Animation_Run",SendMessageOptions.DontRequireReceiver);
 			}
-		 	 else if(TargetDistance <= ChaseDistance)
+		 	 else if(TargetDistance >= ChaseDistance)
 			{
 				nav.Stop();
 				nav.Resume();

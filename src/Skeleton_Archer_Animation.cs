@@ -65,7 +65,7 @@ public class Skeleton_Archer_Animation : MonoBehaviour {
 		
 	public void Animation_GetHit (){
 		
-		animation.Blend("hit");	
+		animation.Blend("gethit1");	
 	}
 	
 	    public IEnumerator Animation_Death (){

@@ -49,7 +49,7 @@ public class Skeleton_Swordman_Animation : MonoBehaviour
      
      public void Animation_GetHit ()
     {
-           animation.Blend("hit");
+           animation.Blend("gethit1");
      }
      
      public IEnumerator Animation_Death ()

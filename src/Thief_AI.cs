@@ -96,7 +96,7 @@ public class Thief_AI : MonoBehaviour
 				if (homedist < 1.5f) // idle near home
                  {  
 					nav.Stop();
-					gameObject.SendMessage ("Animation_Idle", SendMessageOptions.DontRequireReceiver);
+					gameObject.SendMessage ("Animation_Eat", SendMessageOptions.DontRequireReceiver);
 		         }
             }
         }

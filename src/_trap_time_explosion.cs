@@ -41,5 +41,6 @@ public class _trap_time_explosion : MonoBehaviour
 	
 	public void DetonateEnabled(){
 	Destroy(gameObject, 3);
+	enabled = false;
 	}
 }

@@ -31,14 +31,13 @@ public class CreatureTests
         return frames;
     }
 
-    // PigHead and Scorpion stay home and eat while the player is in chase range, and run home beyond it.
     [Theory]
     [InlineData("BadGuy_AI", "BadGuy_Animation", true, "run", "attack01", "idle", "death", false)]
     [InlineData("Coyote_AI", "Coyote_Animation", true, "run", "attack", "drinking", "death", true)]
     [InlineData("Deer_AI", "Deer_Animation", true, "Run", "Attack", "Eat_Drink", "Death", true)]
     [InlineData("Lizardman_AI", "Lizardman_Animation", true, "run", "Attack2", "Standby", "Death", false)]
-    [InlineData("PigHead_AI", "PigHead_Animations", false, "Standby", "Attack1", "walk2", "Death", false)]
-    [InlineData("Scorpion_AI", "Scorpion_Animation", false, "idle_2", "attack_1", "walk", "death_1", false)]
+    [InlineData("PigHead_AI", "PigHead_Animations", true, "walk2", "Attack1", "Standby", "Death", false)]
+    [InlineData("Scorpion_AI", "Scorpion_Animation", true, "walk", "attack_1", "idle_2", "death_1", false)]
     [InlineData("Skeleton_Swordman_AI", "Skeleton_Swordman_Animation", true, "run", "attack1", "Idle1", "death1", false)]
     [InlineData("Spider2_AI", "Spider2_Animation", true, "move", "attack1", "Idle", "death", true)]
     public void EnemyChasesAttacksGoesHomeAndDies(string ai, string animation, bool leavesHome, string chaseClip, string attackClip, string homeClip, string deathClip, bool explodes)
@@ -110,6 +109,9 @@ public class CreaturePartTests
         Scene.Run("move player 0,0,2\nframes 150");
         Assert.Equal(new[] { "UpdateHealth 20" }, player.got);
         Assert.Single(GameObject.FindGameObjectsWithTag("Shot"));
+
+        Scene.Run("move player 0,0,9.5\nframes 30");
+        Assert.True(GameObject.Find("enemy").transform.position.z > 1);
     }
 
     [Fact]
@@ -151,12 +153,12 @@ public class CreaturePartTests
     public void TrapHurtsEnemiesWithinFiveAndGoes()
     {
         Scene.Run("level OrkForest\nobject boom tag=Boom inactive\nobject near tag=Enemy at=0,0,4\nobject far tag=Enemy at=0,0,6\nobject trap at=0,0,0\n" +
-                  "add trap _trap_time_explosion explosionPrefab=@boom damageToEnemy=30\nframes 1");
+                  "add trap _trap_time_explosion explosionPrefab=@boom damageToEnemy=30");
         Recorder near = Recorder.On("near"), far = Recorder.On("far");
         Scene.Run("frames 2");
-        Assert.Equal(new[] { "updateHealth 30", "updateHealth 30" }, near.got);
+        Assert.Equal(new[] { "updateHealth 30" }, near.got);
         Assert.Empty(far.got);
-        Assert.Equal(new Vector3(0, 0, 0), GameObject.FindWithTag("Boom").transform.position);
+        Assert.Equal(new Vector3(0, 0, 0), GameObject.FindGameObjectsWithTag("Boom").Single().transform.position);
         Scene.Run("frames 85");
         Assert.NotNull(GameObject.Find("trap"));
         Scene.Run("frames 5");
@@ -219,7 +221,7 @@ public class CreaturePartTests
         Assert.False(Scene.Drew("Button", "Talk to Goblin"));
         Scene.Run("move player 0,0,0\nframes 1");
         Drawn talk = StandIn.Drawn.Single(d => d.Text == "Talk to Goblin");
-        Assert.Equal(new Rect(512, 384 + 2 * 665.1f / 12, 140, 50).ToString(), talk.Rect.ToString());
+        Assert.Equal(new Rect(512, 384 - 2 * 665.1f / 12, 140, 50).ToString(), talk.Rect.ToString());
         Assert.Contains("uppercut", Scene.Playing("villager"));
 
         Scene.Run("click \"Talk to Goblin\"\nframes 2");
@@ -266,7 +268,7 @@ public class CreaturePartTests
         Assert.Equal(new[] { "muscle" }, Scene.Playing("chief"));
         Assert.Empty(StandIn.Drawn);
         Scene.Run("move player 0,0,0\nframes 1");
-        Assert.Equal("(401.15, 439.43, 320, 40)", StandIn.Drawn.Single(d => d.Text == "Hurry up! get me the 10 Diamonds!").Rect.ToString());
+        Assert.Equal("(401.15, 328.57, 320, 40)", StandIn.Drawn.Single(d => d.Text == "Hurry up! get me the 10 Diamonds!").Rect.ToString());
     }
 
     [Fact]

@@ -77,6 +77,7 @@ public class HudTests
         Assert.Equal(0, Time.timeScale);
         Scene.Run("frames 1");
         Assert.True(Scene.Drew("Box", "Icon"));
+        Assert.Equal(0, Time.timeScale);
         Press("Map");
         Assert.False(Scene.Script<Camera>("MiniMapCamera").enabled);
         Assert.Equal(1, Time.timeScale);
