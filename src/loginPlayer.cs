@@ -1,6 +1,6 @@
 /*
  * Logs a player in by mail and password, waits for beintooSDK.stream to finish, then sets
- * loginSucess by whether stream.error is empty. OnGUI reads that flag on every GUI pass to draw
+ * loginSucess by whether stream.error is null or empty. OnGUI reads that flag on every GUI pass to draw
  * either a fail box or a success box.
  */
 using UnityEngine;
@@ -10,16 +10,16 @@ using System.Collections;
 public class loginPlayer : MonoBehaviour {
 	
 	/// <summary>
-	/// Starts false, so OnGUI draws the fail box until showInfo ends and finds an empty error.
+	/// Starts false, so OnGUI draws the fail box until showInfo ends and finds no error.
 	/// </summary>
 	public bool loginSucess = false;
 	// Just calls the function to get the content and display it in the coroutine
 	void Start () 
 	{
 	
-		StartCoroutine(beintooSDK.loginPlayer("playerone@mail.example","YOUR_PASSWORD",beintooSDK.logType.loginMail));
-		
 		beintooSDK.setAppKey("YOUR_SECOND_APP_KEY");
+		
+		StartCoroutine(beintooSDK.loginPlayer("playerone@mail.example","YOUR_PASSWORD",beintooSDK.logType.loginMail));
 		
 		//Here we waint for the stream to be downloaded to use the content in the stream
 		StartCoroutine(showInfo());
@@ -32,9 +32,9 @@ public class loginPlayer : MonoBehaviour {
 		//It will always wait for the stream to finish the call and then display the logged user
 		while(beintooSDK.stream.isDone != true){yield return null;}
 		
-		// An empty error string counts as success, and only then are logedUser's nickname, bescore
+		// A null or empty error string counts as success, and only then are logedUser's nickname, bescore
 		// and bedollars read.
-		if(beintooSDK.stream.error == string.Empty)
+		if(string.IsNullOrEmpty(beintooSDK.stream.error))
 		{
 		
 			Debug.Log (beintooSDK.logedUser.nickname);
