@@ -20,7 +20,6 @@ public class Deer_AI : MonoBehaviour
 
     public virtual void Update()
     {
-        bool var = true;
         if (!this.isDead)
         {
             if (!(this.attackTimer <= 0))
@@ -32,7 +31,7 @@ public class Deer_AI : MonoBehaviour
                 this.attackTimer = 0;
             }
 
-            if (this.lostSight == var)
+            if (this.lostSight)
             {
                 this.transform.LookAt(this.player.transform.position);
             }

@@ -52,8 +52,7 @@ public class DesertCity_MagicStones_Collected : MonoBehaviour {
 	
 	void OnGUI () {
 		
-		bool b_Flag = true;
-		if(showMessage == b_Flag)
+		if(showMessage)
 		{			
 			GUI.skin = customSkin;
 			

@@ -37,8 +37,7 @@ public class ExitArch_Reached : MonoBehaviour
     }
     public void OnGUI()
     {
-        bool t = true;
-        if (showMessage == t)
+        if (showMessage)
         {
             GUI.skin = customSkin;
             float y = Screen.height - 140;

@@ -44,8 +44,7 @@ public class ExitGate_Reached : MonoBehaviour
     
     public void OnGUI()
     {
-        bool t = true;
-        if (showMessage == t)
+        if (showMessage)
         {
             GUI.skin = customSkin;
             float y = Screen.height - 140;

@@ -31,7 +31,6 @@ public class Lizardman_AI : MonoBehaviour {
 	}
 	
 	public virtual void Update() {
-		bool forceLookAtTarget = true;
 		
 		if(!isDead) {
 			if (attackTimer > 0) 
@@ -39,7 +38,7 @@ public class Lizardman_AI : MonoBehaviour {
 			else
 				attackTimer = 0;
 			
-			if (lostSight == forceLookAtTarget)
+			if (lostSight)
 				transform.LookAt(player.transform.position);
 			
 			float distance = UnityEngine.Vector3.Distance(player.transform.position, transform.position);

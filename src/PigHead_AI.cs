@@ -39,7 +39,6 @@ public class PigHead_AI : MonoBehaviour {
 	// Update is called once per frame
 	public void Update ()
 	{	
-		var TargetView = true;
 	
 		if(!isDead){
 			
@@ -50,7 +49,7 @@ public class PigHead_AI : MonoBehaviour {
 				attackTimer = 0;		
 			}		
 				
-			if(lostSight == TargetView)
+			if(lostSight)
 				transform.LookAt(player.transform.position);	
 			
 			var TargetDistance = Vector3.Distance (player.transform.position, transform.position);

@@ -29,8 +29,6 @@ public class Quetzal_AI_DesertCity : MonoBehaviour{
 	public void Update () 
 	{
 
-		var ObjView = true;
-		
 		try {
 			
 		var TargetDistance = Vector3.Distance (transform.position, PatrolWayPoints[PatrolWayPointCounter].position);
@@ -53,7 +51,7 @@ public class Quetzal_AI_DesertCity : MonoBehaviour{
 			isInDanger = false;
             distanceToDetect = 1.5f;
 
-			if(isInDanger == ObjView){
+			if(isInDanger){
 				transform.position += transform.forward * DangerSpeed;
 			}else{
 			transform.position += transform.forward * PatrolSpeed;

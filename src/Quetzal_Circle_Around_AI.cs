@@ -24,7 +24,6 @@ public class Quetzal_Circle_Around_AI : MonoBehaviour
 	
 	public void Update () 
 	{
-		var ObjView = true;
 		var TargetDistance = Vector3.Distance (transform.position, PatrolWayPoints[PatrolWayPointCounter].position);
 
 		if (TargetDistance < distanceToDetect)
@@ -42,7 +41,7 @@ public class Quetzal_Circle_Around_AI : MonoBehaviour
 			isInDanger = false;
 			distanceToDetect = 1.5f;
 
-			if(isInDanger == ObjView){
+			if(isInDanger){
 				transform.position += transform.forward * DangerSpeed;
 			}else{
 			transform.position += transform.forward * PatrolSpeed;

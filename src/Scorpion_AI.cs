@@ -38,7 +38,6 @@ public class Scorpion_AI : MonoBehaviour
 	// Update is called once per frame
 	public void Update ()
 	{	
-		var TargetView = true;
 	
 		if(!isDead){
 			
@@ -48,7 +47,7 @@ public class Scorpion_AI : MonoBehaviour
 				attackTimer = 0;		
 			}		
 				
-			if(lostSight == TargetView)
+			if(lostSight)
 				transform.LookAt(player.transform.position);	
 			
 			var TargetDistance = Vector3.Distance (player.transform.position, transform.position);

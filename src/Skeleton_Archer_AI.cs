@@ -47,7 +47,6 @@ public class Skeleton_Archer_AI : MonoBehaviour {
 	// Update is called once per frame
 	public void  Update ()
 	{	
-		var TargetView = true;
 	
 		if(!isDead){
 			
@@ -59,7 +58,7 @@ public class Skeleton_Archer_AI : MonoBehaviour {
 				attackTimer = 0;		
 			}		
 				
-			if(lostSight == TargetView)
+			if(lostSight)
 				transform.LookAt(player.transform.position);	
 			
 			var TargetDistance = Vector3.Distance (player.transform.position, transform.position);

@@ -43,7 +43,6 @@ public class Skeleton_Swordman_AI : MonoBehaviour
     
     public void Update ()
     {
-        bool chase = true;
     
         if (!isDead) {
 	
@@ -52,7 +51,7 @@ public class Skeleton_Swordman_AI : MonoBehaviour
 	      
 
 	        // enemy sight
-	        if (lostSight == chase)
+	        if (lostSight)
 	            transform.LookAt (player.transform.position);
 			  
 			// distance between this gameobject and the player          

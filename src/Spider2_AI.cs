@@ -41,7 +41,6 @@ public class Spider2_AI : MonoBehaviour
     
     public void Update ()
     {
-        bool chase = true;
     
         if (!isDead) {
 	
@@ -49,7 +48,7 @@ public class Spider2_AI : MonoBehaviour
 			if (attackTimer > 0) attackTimer -= Time.deltaTime; else attackTimer = 0;
 	      
 	        // enemy sight
-	        if (lostSight == chase)
+	        if (lostSight)
 	            transform.LookAt (player.transform.position);
 			  
 			// distance between this gameobject and the player          

@@ -47,7 +47,6 @@ public class Thief_AI : MonoBehaviour
     
     public void Update ()
     {
-        bool chase = true;
     
         if (!isDead) {
 	
@@ -55,7 +54,7 @@ public class Thief_AI : MonoBehaviour
 			if (attackTimer > 0) attackTimer -= Time.deltaTime; else attackTimer = 0;
 	      
 	        // enemy sight
-	        if (lostSight == chase)
+	        if (lostSight)
 	            transform.LookAt (player.transform.position);
 			  
 			// distance between this gameobject and the player          

@@ -54,13 +54,12 @@ public class loginPlayer : MonoBehaviour {
 
 	void OnGUI(){
 		
-		bool boleano = true;
 		// Exactly one box is drawn per pass, because the flag is tested against false and then
 		// against true.
 		if(loginSucess==false)
 			GUI.Box(new Rect(10,10,1000,100),"fail! "+beintooSDK.stream.error);
 		
-		if(loginSucess==boleano)
+		if(loginSucess==true)
 			GUI.Box(new Rect(300,10,1000,100),"success! "+beintooSDK.logedUser.nickname);
 		
 		

@@ -28,8 +28,7 @@ public class vGoodsByUser : UnityEngine.MonoBehaviour
 
 	public virtual System.Collections.IEnumerator waitLogin()
 	{
-		bool boss = true;
-		while (beintooSDK.stream.isDone != boss)
+		while (beintooSDK.stream.isDone != true)
 		{
 			yield return null;
 		}
@@ -39,8 +38,7 @@ public class vGoodsByUser : UnityEngine.MonoBehaviour
 
 	public virtual System.Collections.IEnumerator showVGoods()
 	{
-		bool boss = true;
-		while (beintooSDK.stream.isDone != boss)
+		while (beintooSDK.stream.isDone != true)
 		{
 			yield return null;
 		}
