@@ -83,7 +83,7 @@ public class BadGuy_AI : MonoBehaviour
 
     public virtual void Attack()
     {
-        Vector3 direction = ((Vector3)(this.transform.position - this.player.transform.position)).normalized;
+        Vector3 direction = (this.transform.position - this.player.transform.position).normalized;
         float AngleBetweenEnemyPlayer = Vector3.Dot(direction, this.transform.forward);
         if (!(AngleBetweenEnemyPlayer >= this.viewAngle))
         {

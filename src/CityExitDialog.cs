@@ -167,7 +167,7 @@ public class CityExitDialog : MonoBehaviour {
 
 				dialogCounter += 1;
 			}
-		} catch (System.Exception e) { }
+		} catch (System.Exception) { }
 
 	}
 }

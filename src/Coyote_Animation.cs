@@ -58,9 +58,7 @@ public class Coyote_Animation : MonoBehaviour
     public virtual IEnumerator Animation_Death()
     {
         this.animation.Stop();
-        Transform exp =
-            ((Transform)UnityEngine.Object.Instantiate(this.deathExplosion, this.transform.position,
-                this.transform.rotation));
+        UnityEngine.Object.Instantiate(this.deathExplosion, this.transform.position, this.transform.rotation);
         this.animation.Play("death");
         yield return new WaitForSeconds(this.animation["death"].length);
         UnityEngine.Object.Destroy(this.gameObject);

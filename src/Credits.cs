@@ -23,7 +23,7 @@ public class Credits : MonoBehaviour {
 		
 		GUI.skin = customSkin;
 		GUI.DrawTexture(new Rect (Offset_x, Offset_y, Screen.width, Screen.height), fn);
-		if (GUI.Button (new Rect ((Screen.width)-200,0 + Offset_y,GUISize+180,GUISize+180), Back))
+		if (GUI.Button (new Rect ((Screen.width)-200,Offset_y,GUISize+180,GUISize+180), Back))
 			Application.LoadLevel ("MainMenu");
 	}
 }

@@ -51,9 +51,7 @@ public class Deer_Animation : MonoBehaviour
     public virtual IEnumerator Animation_Death()
     {
         this.animation.Stop();
-        Transform exp =
-            ((Transform)UnityEngine.Object.Instantiate(this.deathExplosion, this.transform.position,
-                this.transform.rotation));
+        UnityEngine.Object.Instantiate(this.deathExplosion, this.transform.position, this.transform.rotation);
         this.animation.Blend("Death");
         yield return new WaitForSeconds(this.animation["Death"].length);
         UnityEngine.Object.Destroy(this.gameObject);

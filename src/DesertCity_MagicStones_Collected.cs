@@ -46,7 +46,7 @@ public class DesertCity_MagicStones_Collected : MonoBehaviour {
 
 
 			}
-		} catch (System.Exception e) { }
+		} catch (System.Exception) { }
 	}
 	
 	

@@ -33,7 +33,7 @@ public class ExitArch_Reached : MonoBehaviour
                 showMessage = true;
             }
         }
-        catch (System.Exception e) { }
+        catch (System.Exception) { }
     }
     public void OnGUI()
     {

@@ -39,7 +39,7 @@ public class ExitGate_Reached : MonoBehaviour
                 // button clears it.
                 if (numMagicStones >= 9) showMessage= true;
             }
-        }catch (System.Exception e){}
+        }catch (System.Exception){}
     }
     
     public void OnGUI()

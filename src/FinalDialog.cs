@@ -126,9 +126,8 @@ public class FinalDialog : MonoBehaviour {
 					camera_gurlant_front.GetComponent<Camera>().enabled = true;
 					camera_olic_front.GetComponent<Camera>().enabled = false;
 
-					// The spawned instance is only held in a local variable, and this script never
-					// removes it.
-					Transform tornado = (Transform)(Instantiate(TornadoPrefab, elementsLocationTornado.transform.position, elementsLocationTornado.transform.rotation));
+					// This script never removes the spawned instance.
+					Instantiate(TornadoPrefab, elementsLocationTornado.transform.position, elementsLocationTornado.transform.rotation);
 
 				}
 				
@@ -137,7 +136,7 @@ public class FinalDialog : MonoBehaviour {
 					camera_gurlant_face.GetComponent<Camera>().enabled = true;	
 					camera_olic_front.GetComponent<Camera>().enabled = false;
 
-					Transform rain = (Transform)(Instantiate(RainPrefab, elementsLocationRain.transform.position, elementsLocationRain.transform.rotation));
+					Instantiate(RainPrefab, elementsLocationRain.transform.position, elementsLocationRain.transform.rotation);
 
 				}
 				
@@ -147,7 +146,7 @@ public class FinalDialog : MonoBehaviour {
 					camera_gurlant_face.GetComponent<Camera>().enabled = true;			
 					camera_olic_front.GetComponent<Camera>().enabled = false;
 
-					Transform fire1 = (Transform)(Instantiate(FirePrefab, elementsLocationFire.transform.position, elementsLocationFire.transform.rotation));
+					Instantiate(FirePrefab, elementsLocationFire.transform.position, elementsLocationFire.transform.rotation);
 
 				}
 				
@@ -162,24 +161,24 @@ public class FinalDialog : MonoBehaviour {
 				{
 					// Fires from here through index 9 pile up at the same marker pose, so five
 					// fire instances exist by the time the final line shows.
-					Transform fire2 = (Transform)(Instantiate(FirePrefab, elementsLocationFire.transform.position, elementsLocationFire.transform.rotation));
+					Instantiate(FirePrefab, elementsLocationFire.transform.position, elementsLocationFire.transform.rotation);
 					camera_gurlant_front.GetComponent<Camera>().enabled = true;
 					camera_olic_top.GetComponent<Camera>().enabled = false;
 				}
 
 				if(dialogCounter==7)
 				{
-					Transform fire3 = (Transform)(Instantiate(FirePrefab, elementsLocationFire.transform.position, elementsLocationFire.transform.rotation));
+					Instantiate(FirePrefab, elementsLocationFire.transform.position, elementsLocationFire.transform.rotation);
 				}
 
 				if(dialogCounter==8)
 				{
-					Transform fire4 = (Transform)(Instantiate(FirePrefab, elementsLocationFire.transform.position, elementsLocationFire.transform.rotation));
+					Instantiate(FirePrefab, elementsLocationFire.transform.position, elementsLocationFire.transform.rotation);
 				}
 
 				if(dialogCounter==9)
 				{
-					Transform fire5 = (Transform)(Instantiate(FirePrefab, elementsLocationFire.transform.position, elementsLocationFire.transform.rotation));
+					Instantiate(FirePrefab, elementsLocationFire.transform.position, elementsLocationFire.transform.rotation);
 				}
 				
 				// Only the final line's press leaves the scene, and the progress bar is turned on
@@ -194,7 +193,7 @@ public class FinalDialog : MonoBehaviour {
 				
 				dialogCounter += 1;
 			}
-		} catch (System.Exception e) { }
+		} catch (System.Exception) { }
 		
 	}
 }

@@ -32,7 +32,7 @@ public class GoblinShaman_AI : MonoBehaviour
                 float distance = Vector3.Distance(this.player.transform.position, this.transform.position);
                 if (!(distance >= 3))
                 {
-                    if ((GUI.Button(new Rect(((float)guiPos.x), Screen.height - ((float)guiPos.y), 140, 50), "Talk to Goblin")))
+                    if ((GUI.Button(new Rect(guiPos.x, Screen.height - guiPos.y, 140, 50), "Talk to Goblin")))
                     {
                         this.gameObject.SendMessage("Animation_Stop", SendMessageOptions.DontRequireReceiver);
                         this.gameObject.SendMessage("Animation_Talk", SendMessageOptions.DontRequireReceiver);
@@ -86,7 +86,6 @@ public class GoblinShaman_AI : MonoBehaviour
 
             if (noOfMushrooms >= 5)
             {
-                int count = noOfMushrooms / 10;
                 string canPass =
                     "To pass, all you have to do is throw a flint rock to the wall and the wall will explode!";
                 GUI.Box(new Rect(dLeft, dTop - 10, dWidth + 10, 120), string.Empty);

@@ -35,7 +35,7 @@ public class MiniMap_DesertCrossing : MonoBehaviour {
             playerPos = camera.WorldToScreenPoint(player.transform.position);
             exitPos = camera.WorldToScreenPoint(exit.transform.position);
         }
-        catch (System.Exception e){}
+        catch (System.Exception){}
 	}
 
 	public void setMiniMapEnable(int val){isEnable = val;}
@@ -51,7 +51,7 @@ public class MiniMap_DesertCrossing : MonoBehaviour {
 					try{
 						Vector3 enemyPos = camera.WorldToScreenPoint(enemy[i].transform.position);
 						GUI.Box(new Rect(enemyPos.x + offsetX, Screen.height - enemyPos.y + offsetY,textureEnemy.width,textureEnemy.height),textureEnemy,noGuiStyle);
-					}catch(System.Exception e){}
+					}catch(System.Exception){}
 				}	
 		}	
 	}

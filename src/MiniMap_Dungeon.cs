@@ -31,7 +31,7 @@ public class MiniMap_Dungeon : MonoBehaviour {
             exit = GameObject.FindGameObjectWithTag("DungeonExit");
             enemy = GameObject.FindGameObjectsWithTag("WaterFlaskPickup");
         }
-        catch (System.Exception e) { }
+        catch (System.Exception) { }
     }
 	
 	 
@@ -41,7 +41,7 @@ public class MiniMap_Dungeon : MonoBehaviour {
             playerPos = camera.WorldToScreenPoint(player.transform.position);
             exitPos = camera.WorldToScreenPoint(exit.transform.position);
         }
-        catch (System.Exception e){}
+        catch (System.Exception){}
 	}
 
 	public void setMiniMapEnable(int val){isEnable = val;}
@@ -58,7 +58,7 @@ public class MiniMap_Dungeon : MonoBehaviour {
 				try{
 				Vector3 enemyPos = camera.WorldToScreenPoint(enemy[i].transform.position);
 				GUI.Box(new Rect(enemyPos.x + offsetX, Screen.height - enemyPos.y + offsetY,textureWater.width,textureWater.height),textureWater,noGuiStyle);
-				}catch(System.Exception e){}
+				}catch(System.Exception){}
 			}	
 		}	
 	}

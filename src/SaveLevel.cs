@@ -5,7 +5,7 @@ public class SaveLevel : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		PlayerPrefs.DeleteAll();
-		PlayerPrefs.SetString("CurrentLevel",Application.loadedLevelName.ToString());			
+		PlayerPrefs.SetString("CurrentLevel",Application.loadedLevelName);			
 		PlayerPrefs.Save();
 
 	}

@@ -148,8 +148,7 @@ public class Skeleton_Archer_AI : MonoBehaviour {
         }else{
 			lostSight = true;	
 		}
-		Rigidbody stonearrow;
-		stonearrow = (Rigidbody)Instantiate(projectileArrow, projectileStoneArrowSpawnPoint.transform.position, transform.rotation);
+		Rigidbody stonearrow = (Rigidbody)Instantiate(projectileArrow, projectileStoneArrowSpawnPoint.transform.position, transform.rotation);
 
         stonearrow.velocity = transform.TransformDirection(Vector3.forward*(float)projectileArrowSpeed);
 		

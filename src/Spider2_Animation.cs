@@ -61,7 +61,7 @@ public class Spider2_Animation : MonoBehaviour
            animation.Stop();
            animation.Blend("death");
           yield return new WaitForSeconds (animation["death"].length);
-		  var exp = Instantiate(deathExplosion, transform.position, transform.rotation);
+		  Instantiate(deathExplosion, transform.position, transform.rotation);
            Destroy(gameObject);
 		  
      }

@@ -124,8 +124,7 @@ public class Thief_AI : MonoBehaviour
 	    else
 	    lostSight = true;
 	    
-	     Rigidbody spawnedProjectile = null;
-	     spawnedProjectile = (Rigidbody)Instantiate(projectileKnife, projectileKnifeSpawnPoint.transform.position, transform.rotation);
+	     Rigidbody spawnedProjectile = (Rigidbody)Instantiate(projectileKnife, projectileKnifeSpawnPoint.transform.position, transform.rotation);
 	     spawnedProjectile.velocity = transform.TransformDirection (Vector3.forward * (float)projectileKnifeSpeed);   
 	}       
 }

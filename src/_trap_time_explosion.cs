@@ -20,15 +20,11 @@ public class _trap_time_explosion : MonoBehaviour
 	public void ApplyDamageToClosestEnemies(){
 			 GameObject[] allClosestEnemies = GameObject.FindGameObjectsWithTag ("Enemy");
 			 
-		      GameObject closestEnemies = null;
 		      for (int i = 0; i < allClosestEnemies.Length; i++) {
 		          float distance	= Vector3.Distance(allClosestEnemies[i].transform.position, transform.position);
-		          Vector3 dir		= (transform.position - allClosestEnemies[i].transform.position).normalized;
-		          float dot		= Vector3.Dot(dir, transform.forward);
 		          if (distance < 5) {
 		          		
-		          		GameObject Go = allClosestEnemies[i];
-		          		Go.SendMessage("updateHealth", damageToEnemy, SendMessageOptions.DontRequireReceiver);
+		          		allClosestEnemies[i].SendMessage("updateHealth", damageToEnemy, SendMessageOptions.DontRequireReceiver);
 		          		
 		          		Instantiate(explosionPrefab, transform.position, transform.rotation);
 		          		DetonateEnabled();
