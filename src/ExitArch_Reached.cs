@@ -26,9 +26,9 @@ public class ExitArch_Reached : MonoBehaviour
     {
         try
         {
-            float distydist = Vector3.Distance(player.transform.position, transform.position);
+            float distance = Vector3.Distance(player.transform.position, transform.position);
             // At the default range of 5, a distance of exactly 5 does not trigger the message.
-            if (distydist < pickupDistance)
+            if (distance < pickupDistance)
             {
                 showMessage = true;
             }

@@ -25,8 +25,8 @@ public class ExitDungeon : MonoBehaviour
     {
         if (!endReached)
         {
-            float distydist = Vector3.Distance(player.transform.position, transform.position);
-            if (distydist < pickupDistance)
+            float distance = Vector3.Distance(player.transform.position, transform.position);
+            if (distance < pickupDistance)
             {
                 if (!endReached)
                 {

@@ -27,10 +27,10 @@ public class ExitGate_Reached : MonoBehaviour
     {
         try
         {
-            float distydist = Vector3.Distance(player.transform.position, transform.position);
+            float distance = Vector3.Distance(player.transform.position, transform.position);
             // The range check is strict, so at the default range of 15 a distance of exactly 15
             // does not count.
-            if (distydist < pickupDistance)
+            if (distance < pickupDistance)
             {
                 Player_Inventory inventoryScript = (Player_Inventory)inventory.GetComponent(typeof(Player_Inventory));
 

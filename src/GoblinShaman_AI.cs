@@ -22,7 +22,7 @@ public class GoblinShaman_AI : MonoBehaviour
     public virtual void OnGUI()
     {
         GUI.skin = this.customSkin;
-        if (!this.isTaking)
+        if (!this.isTalking)
         {
             if (this.player != null)
             {
@@ -36,7 +36,7 @@ public class GoblinShaman_AI : MonoBehaviour
                     {
                         this.gameObject.SendMessage("Animation_Stop", SendMessageOptions.DontRequireReceiver);
                         this.gameObject.SendMessage("Animation_Talk", SendMessageOptions.DontRequireReceiver);
-                        this.isTaking = true;
+                        this.isTalking = true;
                     }
                 }
             }
@@ -79,7 +79,7 @@ public class GoblinShaman_AI : MonoBehaviour
                 {
                     this.gameObject.SendMessage("Animation_Stop", SendMessageOptions.DontRequireReceiver);
                     this.gameObject.SendMessage("Animation_Happy", SendMessageOptions.DontRequireReceiver);
-                    this.isTaking = false;
+                    this.isTalking = false;
                     this.dialogCounter = 0;
                 }
             }
@@ -94,7 +94,7 @@ public class GoblinShaman_AI : MonoBehaviour
                 {
                     this.gameObject.SendMessage("Animation_Stop", SendMessageOptions.DontRequireReceiver);
                     this.gameObject.SendMessage("Animation_Happy", SendMessageOptions.DontRequireReceiver);
-                    this.isTaking = false;
+                    this.isTalking = false;
                     this.dialogCounter = 2;
                 }
             }
@@ -108,7 +108,7 @@ public class GoblinShaman_AI : MonoBehaviour
             if ((GUI.Button(new Rect((dLeft + dWidth - dHeight) + 10, dTop + 70, dHeight, 40),
                 "See you")))
             {
-                this.isTaking = false;
+                this.isTalking = false;
             }
         }
     }
@@ -127,7 +127,7 @@ public class GoblinShaman_AI : MonoBehaviour
 
     public GameObject inventory;
 
-    private bool isTaking;
+    private bool isTalking;
 
     public Array dialogArray;
 

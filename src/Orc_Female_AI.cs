@@ -6,7 +6,7 @@ public class Orc_Female_AI : MonoBehaviour {
 	public GUISkin customSkin;
 	public GameObject player;
 	public GameObject inventory;
-	private bool isTaking;
+	private bool isTalking;
 	public UnityScript.Lang.Array dialogArray = new UnityScript.Lang.Array();
 	public int dialogCounter;
 	public string btnLabel = "Give me some";	
@@ -23,7 +23,7 @@ public class Orc_Female_AI : MonoBehaviour {
 	
 	public virtual void  OnGUI() {
 		GUI.skin = customSkin;
-		if (isTaking == false) {
+		if (isTalking == false) {
 			if (player != null) {
 				UnityEngine.Camera playerCam = UnityEngine.Camera.main;
 				UnityEngine.Vector2 textPosition = new UnityEngine.Vector2 (0,2);
@@ -33,7 +33,7 @@ public class Orc_Female_AI : MonoBehaviour {
 					if (GUI.Button(new Rect(sp.x,Screen.height - sp.y,140,50),"Talk to Matilda")) {
 						gameObject.SendMessage("Animation_Stop", SendMessageOptions.DontRequireReceiver);	
 						gameObject.SendMessage("Animation_Talk", SendMessageOptions.DontRequireReceiver);	
-						isTaking = true;
+						isTalking = true;
 					}
 				}
 			}
@@ -59,7 +59,7 @@ public class Orc_Female_AI : MonoBehaviour {
 					if (GUI.Button(new Rect(posX + boxWidth - btnWidth + 10, height + 70 , btnWidth,40),"I will be right back")) {
 						gameObject.SendMessage("Animation_Stop", SendMessageOptions.DontRequireReceiver);	
 						gameObject.SendMessage("Animation_Happy", SendMessageOptions.DontRequireReceiver);
-						isTaking = false;
+						isTalking = false;
 						dialogCounter = 0;
 					}
 				}
@@ -74,7 +74,7 @@ public class Orc_Female_AI : MonoBehaviour {
 						inventory.gameObject.SendMessage("setNumberOfMushroms", 10, SendMessageOptions.DontRequireReceiver);
 						gameObject.SendMessage("Animation_Stop", SendMessageOptions.DontRequireReceiver);
 						gameObject.SendMessage("Animation_Happy", SendMessageOptions.DontRequireReceiver);
-						isTaking = false;
+						isTalking = false;
 						dialogCounter = 0;
 					}
 				}

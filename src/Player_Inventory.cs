@@ -162,16 +162,15 @@ public class Player_Inventory : MonoBehaviour
         {
           int offsetX =80;
           int offsetY =60;
-          int yAxis = 50;
-          int wAxis = yAxis + offsetY + 10;            
-          int xAxis =wAxis + offsetY + 10;
-          int yyAxis = xAxis + offsetY + 10;
-          int zAxis = yyAxis + offsetY + 10;
-          int asAxis = zAxis + offsetY + 10;
-          int byAxis = asAxis + offsetY + 10;
+          int handsY = 50;
+          int clubWoodY = handsY + offsetY + 10;            
+          int clubBoneY =clubWoodY + offsetY + 10;
+          int clubY = clubBoneY + offsetY + 10;
+          int flintRockY = clubY + offsetY + 10;
+          int trapsY = flintRockY + offsetY + 10;
   
             //1 - Hands  
-            if (GUI.Button(new Rect(10, yAxis, offsetX, offsetY), btnHands))
+            if (GUI.Button(new Rect(10, handsY, offsetX, offsetY), btnHands))
             {
                 ClubWood.renderer.enabled = false;
                 ClubSkull.renderer.enabled = false;
@@ -184,7 +183,7 @@ public class Player_Inventory : MonoBehaviour
             }
             
             //2 wood
-            if (GUI.Button(new Rect(10, wAxis, offsetX, offsetY), btnClubWood))
+            if (GUI.Button(new Rect(10, clubWoodY, offsetX, offsetY), btnClubWood))
             {
                 ClubWood.renderer.enabled = true;
                 ClubSkull.renderer.enabled = false;
@@ -201,10 +200,10 @@ public class Player_Inventory : MonoBehaviour
            if (CurrentLevel.ToString() == "OrkForest"  )
            {
               {
-                 if (GUI.Button (new Rect (10,xAxis,offsetX,offsetY), btnClubBoneLocked)) {
+                 if (GUI.Button (new Rect (10,clubBoneY,offsetX,offsetY), btnClubBoneLocked)) {
                  }
 
-                 if (GUI.Button(new Rect(10, yyAxis, offsetX, offsetY), btnClubLocked))
+                 if (GUI.Button(new Rect(10, clubY, offsetX, offsetY), btnClubLocked))
                  {
                  }
               }
@@ -212,7 +211,7 @@ public class Player_Inventory : MonoBehaviour
   
            if (CurrentLevel.ToString() == "DesertCity")
            {
-              if (GUI.Button (new Rect (10,xAxis,offsetX,offsetY), btnClubBone))
+              if (GUI.Button (new Rect (10,clubBoneY,offsetX,offsetY), btnClubBone))
                {
                    ClubWood.renderer.enabled = false;
                    ClubSkull.renderer.enabled = false;
@@ -224,14 +223,14 @@ public class Player_Inventory : MonoBehaviour
                    playerHolder.SendMessage("setWeapon",3,SendMessageOptions.DontRequireReceiver);
                }   
 
-              if (GUI.Button (new Rect (10,yyAxis,offsetX,offsetY), btnClubLocked))
+              if (GUI.Button (new Rect (10,clubY,offsetX,offsetY), btnClubLocked))
                {
                }   
             }
   
            if (CurrentLevel.ToString() == "DesertCrossing")
            {
-              if (GUI.Button (new Rect (10,xAxis,offsetX,offsetY), btnClubBone))
+              if (GUI.Button (new Rect (10,clubBoneY,offsetX,offsetY), btnClubBone))
                {
                    ClubWood.renderer.enabled = false;
                    ClubSkull.renderer.enabled = false;
@@ -242,7 +241,7 @@ public class Player_Inventory : MonoBehaviour
                    playerHolder.SendMessage("setWeapon",3,SendMessageOptions.DontRequireReceiver);
                }   
 
-              if (GUI.Button (new Rect (10,yyAxis,offsetX,offsetY), btnClub))
+              if (GUI.Button (new Rect (10,clubY,offsetX,offsetY), btnClub))
                {
                    ClubWood.renderer.enabled = false;
                    ClubSkull.renderer.enabled = true;
@@ -258,7 +257,7 @@ public class Player_Inventory : MonoBehaviour
            
 
            //FlintRock
-           if (GUI.Button (new Rect (10,zAxis,offsetX,offsetY), btnFlintRock))
+           if (GUI.Button (new Rect (10,flintRockY,offsetX,offsetY), btnFlintRock))
            {
    			    ClubWood.renderer.enabled = false;
    			    ClubSkull.renderer.enabled = false;
@@ -304,7 +303,7 @@ public class Player_Inventory : MonoBehaviour
            GUI.Label (new Rect(Screen.width-(offsetX*1)+35,180-5,20,20), string.Empty+NumberOfWaterFlasks);
 
            //Traps
-           if (GUI.Button (new Rect (10,asAxis,offsetX,offsetY), btnTraps))
+           if (GUI.Button (new Rect (10,trapsY,offsetX,offsetY), btnTraps))
            {
                if (NumberOfTraps > 0)
                {
@@ -319,7 +318,7 @@ public class Player_Inventory : MonoBehaviour
                    player.SendMessage("PlaceTrap", SendMessageOptions.DontRequireReceiver);
                }
            }
-           GUI.Label (new Rect(45,asAxis+35,20,20), string.Empty+NumberOfTraps);
+           GUI.Label (new Rect(45,trapsY+35,20,20), string.Empty+NumberOfTraps);
 
 
          //Diamons Left

@@ -20,8 +20,8 @@ public class countdown_timer : MonoBehaviour
         if ((seconds -= 1) == 0)
         {
             CancelInvoke("Countdown");
-			int weapon=200;	
-			player.SendMessage("UpdateHealth",weapon,SendMessageOptions.DontRequireReceiver);
+			int damageToPlayer=200;	
+			player.SendMessage("UpdateHealth",damageToPlayer,SendMessageOptions.DontRequireReceiver);
         }
         else
 		guiText.text = "Time Left:" + seconds.ToString();
