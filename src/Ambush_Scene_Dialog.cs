@@ -33,7 +33,7 @@ public class Ambush_Scene_Dialog : MonoBehaviour {
 		int w = 450;
 		int h = 120;
 		
-		GUI.Box (new Rect (x, y-10, w+10, 120), "");
+		GUI.Box (new Rect (x, y-10, w+10, h), "");
 		GUI.Label (new Rect (x+10, y, w, 100), StoryLine);
 		
 		

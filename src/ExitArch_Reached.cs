@@ -45,7 +45,7 @@ public class ExitArch_Reached : MonoBehaviour
             var w = 450;
             var h = 120;
             string msgText = "You crossed the desert!";
-            GUI.Box(new Rect(x, y - 10, w + 10, 120), string.Empty);
+            GUI.Box(new Rect(x, y - 10, w + 10, h), string.Empty);
             GUI.Label(new Rect(x+10, y, w, 100), msgText);
 
             if (GUI.Button(new Rect(x+w-h+10, y+70, h, 40), "Continue"))

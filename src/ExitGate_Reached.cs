@@ -52,7 +52,7 @@ public class ExitGate_Reached : MonoBehaviour
             var w = 450;
             var h = 120;
             string msgText = "You must now cross the desert. Keep your self hydrated or you will die.";
-            GUI.Box(new Rect(x, y - 10, w + 10, 120), string.Empty);
+            GUI.Box(new Rect(x, y - 10, w + 10, h), string.Empty);
             GUI.Label(new Rect(x+10, y, w, 100), msgText);
             // The button's right and bottom edges match the box: with x 400 and y 660, the button
             // spans 740 to 860 across and 730 to 770 down.

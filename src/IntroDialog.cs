@@ -74,7 +74,7 @@ public class IntroDialog : MonoBehaviour {
 			int w = 450;
 			int h = 120;
 			
-			GUI.Box (new Rect (x, y-10, w+10, 120), "");
+			GUI.Box (new Rect (x, y-10, w+10, h), "");
 			GUI.Label (new Rect (x+10, y, w, 100), message);
 			
 			if(GUI.Button(new Rect(x+w-h+10,y+70,h,40),"Continue")){

@@ -97,7 +97,7 @@ public class Scorpion_AI : MonoBehaviour
   	
 		var heading = transform.position - player.transform.position;
     	var dot = Vector3.Dot(heading.normalized, transform.forward);
-		if (dot < -0.5f) {
+		if (dot < viewAngle) {
 			
 			lostSight = false;
    			player.SendMessage("UpdateHealth",damageToPlayer,SendMessageOptions.DontRequireReceiver);
